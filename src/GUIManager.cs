@@ -7,14 +7,22 @@ public class GUIManager : MonoBehaviour {
     void PopUp_Exit()
     {
 		Debug.Log("PopUp_Exit");
-       
+        GUI.Box(new Rect(250, 140, 300, 200), "Exit the game?");
+        if (GUI.Button(new Rect(280, 260, 100, 50), "Yes"))
+        {
+            Application.Quit();
+        }
+        if (GUI.Button(new Rect(420, 260, 100, 50), "No"))
+        {
+            exitpopupflag = false;
+        }
     }
 
     // Update is called once per frame
     void Update() {
         if (Input.GetKeyDown(KeyCode.Escape))//if back button is pressed
         {
-           
+            exitpopupflag = true;
         }
     }
     /// <summary>

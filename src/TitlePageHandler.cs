@@ -31,6 +31,7 @@ public class TitlePageHandler : MonoBehaviour {
             PlayerPrefs.SetInt("TutorialIndex", 0);
             PlayerPrefs.SetInt("ePlayerPref", -1);
         }
+        GameStates.SetCurrentStateTO(GAME_STATE.TITLE_PAGE);
     }
 
     void OnEnable()

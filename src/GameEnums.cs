@@ -1,0 +1,8 @@
+/// <summary>
+/// PlayerPrefs key names.
+/// </summary>
+public static class GameEnums
+{
+    // "false" until the player rates the game, then "true".
+    public const string IsRate = "IsRate";
+}
