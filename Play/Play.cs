@@ -22,6 +22,7 @@ public static partial class Play
                 Console.WriteLine("error: " + e);
             }
         }
+        PlayerPrefs.Save();
     }
 
     /// <summary>A new launch of the game: nothing of an earlier run but what PlayerPrefs saved.</summary>

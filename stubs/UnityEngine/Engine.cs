@@ -84,6 +84,7 @@ namespace UnityEngine
                 levelToLoad = null;
                 Load(name);
             }
+            PlayerPrefs.Save();
         }
 
         /// <summary>Presses the key for one frame.</summary>
@@ -192,11 +193,13 @@ namespace UnityEngine
         public static int Range(int min, int max) { return random.Next(min, max); }
     }
 
-    /// <summary>Saved values, kept in a plain file in the working folder.</summary>
+    /// <summary>Saved values, kept in a plain file in the working folder. Changes reach the
+    /// file at the end of each frame and when the program ends.</summary>
     public static class PlayerPrefs
     {
         const string file = "PlayerPrefs.txt";
         static Dictionary<string, string> values;
+        static bool changed;
 
         static Dictionary<string, string> Values
         {
@@ -228,15 +231,21 @@ namespace UnityEngine
         public static void SetString(string key, string value)
         {
             Values[key] = value;
-            Save();
+            changed = true;
         }
 
         public static void DeleteAll()
         {
             Values.Clear();
+            changed = true;
             Save();
         }
 
-        static void Save() { File.WriteAllLines(file, Values.Select(p => p.Key + "=" + p.Value)); }
+        public static void Save()
+        {
+            if (!changed) return;
+            changed = false;
+            File.WriteAllLines(file, Values.Select(p => p.Key + "=" + p.Value));
+        }
     }
 }
