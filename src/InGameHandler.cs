@@ -601,12 +601,17 @@ public class InGameHandler : MonoBehaviour {
 		
 	}
 
+	bool isLevelCompleteStaged;
+
 	/// <summary>
 	/// Same staging as the game-over screen, with the share button starting at 0.7 s and the lower
 	/// buttons at 1 s.
 	/// </summary>
 	public void SetToiTweenEffectForLevelComplete(){
-		
+			// setToLevelComplete calls this once for each rate and share level that is not the one
+			// won; the result page is staged only the first time.
+			if(isLevelCompleteStaged) return;
+			isLevelCompleteStaged = true;
 			iTween.MoveTo(TEX_RESULT_BG_COMPLETE.gameObject, iTween.Hash( "y", 0, "time", 0.5, "delay", 0.5, "volume", 1.0  ));
 			iTween.MoveTo(TEXT_COLLECTED_COINS_COMPLETE.gameObject, iTween.Hash( "y", 63, "time", 0.5, "delay", 0.6, "volume", 1.0  ));
 			iTween.MoveTo(TEXT_DISTANCE_COMPLETE.gameObject, iTween.Hash( "y", 7, "time", 0.5, "delay", 0.7, "volume", 1.0  ));
@@ -647,8 +652,8 @@ public class InGameHandler : MonoBehaviour {
 			print(gameConfigs.RateLevels_ex.Count + "City");
 			for(int i = 0; i < gameConfigs.RateLevels_ex.Count; i++){
 				print(gameConfigs.RateLevels_ex[i] + "         " + LevelNumberCity);
-				// In City the rate popup also needs the stored IsRate flag to read "false", so a
-				// player who has already rated is not asked again.
+				// The rate popup also needs the stored IsRate flag to read "false", so a player who
+				// has already rated is not asked again.
 				if(gameConfigs.RateLevels_ex[i] == LevelNumberCity && PlayerPrefs.GetString(GameEnums.IsRate) == "false")
 				{
 					// The popup opens after 1.25 seconds, before the jet ski is destroyed at 1.6
@@ -680,7 +685,7 @@ public class InGameHandler : MonoBehaviour {
 		if(Application.loadedLevelName == "Forest"){
 			for(int i = 0; i < gameConfigs.RateLevels_ex.Count; i++){
 				print(gameConfigs.RateLevels_ex[i] + "         " + LevelNumberForest);
-				if(gameConfigs.RateLevels_ex[i] == LevelNumberForest)
+				if(gameConfigs.RateLevels_ex[i] == LevelNumberForest && PlayerPrefs.GetString(GameEnums.IsRate) == "false")
 				{
 					Invoke("Rateopen",1.25f);
 				}
@@ -709,7 +714,7 @@ public class InGameHandler : MonoBehaviour {
 		if(Application.loadedLevelName == "Snow"){
 			for(int i = 0; i < gameConfigs.RateLevels_ex.Count; i++){
 				print(gameConfigs.RateLevels_ex[i] + "         " + LevelNumberSnow);
-				if(gameConfigs.RateLevels_ex[i] == LevelNumberSnow)
+				if(gameConfigs.RateLevels_ex[i] == LevelNumberSnow && PlayerPrefs.GetString(GameEnums.IsRate) == "false")
 				{
 					Invoke("Rateopen",1.25f);
 				}
@@ -810,7 +815,7 @@ public class InGameHandler : MonoBehaviour {
 			
 			
 		case "BTN_FACEBOOK_SHARE":
-			if(!Instance.Israteactive && !Instance.Israteactive){
+			if(!Instance.Israteactive && !Instance.isshareacrive){
 				if(AdsManager.Instance){
 					AdsManager.Instance.RequestToShare();
 				}
@@ -821,7 +826,7 @@ public class InGameHandler : MonoBehaviour {
 		// Retry after a failure returns to the GameUI scene with isLevelFailRetry set for whatever
 		// reads it there.
 		case "BTN_RETRY":
-		if(!Instance.Israteactive && !Instance.Israteactive)
+		if(!Instance.Israteactive && !Instance.isshareacrive)
 		{
 			GameManager.Instance.isLevelFailRetry = true;
 			
@@ -832,14 +837,14 @@ public class InGameHandler : MonoBehaviour {
 			
 		// Retry after a win reloads the played scene directly, which starts the next saved level.
 		case "BTN_RETRY_COMPLETE":
-			if(!Instance.Israteactive && !Instance.Israteactive){
+			if(!Instance.Israteactive && !Instance.isshareacrive){
 				Application.LoadLevel((string)("" + GameManager.Instance.GoToScene));
 				Debug.Log("BTN_RESTART");
 			}
 			break;
 			
 		case "BTN_HOME_SYMBOL":
-			if(!Instance.Israteactive && !Instance.Israteactive){
+			if(!Instance.Israteactive && !Instance.isshareacrive){
 				Application.LoadLevel("GameUI");
 			}
 			break;   	

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// The share popup.
+/// The share popup. While it is open, InGameHandler's result buttons wait.
 /// </summary>
 public class ShareUsHandler : MonoBehaviour
 {
@@ -13,6 +13,7 @@ public class ShareUsHandler : MonoBehaviour
     public void ShowsharePopup()
     {
         SharePopup.SetActive(true);
+        InGameHandler.Instance.isshareacrive = true;
     }
 
     // Wired to the share button.
@@ -29,5 +30,6 @@ public class ShareUsHandler : MonoBehaviour
     public void OnClickClose()
     {
         SharePopup.SetActive(false);
+        InGameHandler.Instance.isshareacrive = false;
     }
 }

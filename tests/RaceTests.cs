@@ -138,24 +138,30 @@ public class RaceTests : PlayTest
         Assert.Equal("GameUI", Application.loadedLevelName);
     }
 
-    [Fact]
-    public void RatedPlayerIsNotAskedAgainInCity()
+    [Theory]
+    [InlineData("City")]
+    [InlineData("Forest")]
+    [InlineData("Snow")]
+    public void RatedPlayerIsNotAskedAgain(string scene)
     {
-        ToRace("City", 3, "true");
+        ToRace(scene, 3, "true");
         Do("hit Ramp", "hit Ramp", "wait 3");
         Assert.Null(GameObject.Find("RatePopup"));
         Assert.False(InGameHandler.Instance.Israteactive);
     }
 
     [Fact]
-    public void SharePopupOpensAtAShareLevelAndSharesThroughAds()
+    public void SharePopupOpensAtAShareLevelHoldsTheResultButtonsAndSharesThroughAds()
     {
         ToRace("Snow", 2);
         for (int i = 0; i < 10; i++) Do("hit Coin");
-        Do("wait 3");
+        Do("wait 3", "click BTN_HOME_SYMBOL_COMPLETE", "wait 0.5");
+        Assert.Equal("Snow", Application.loadedLevelName);
         var log = Log();
         Do("click BTN_SHARE_NOW");
         Assert.Contains("share asked", log.ToString());
         Assert.Null(GameObject.Find("SharePopup"));
+        Do("click BTN_HOME_SYMBOL_COMPLETE", "wait 0.5");
+        Assert.Equal("GameUI", Application.loadedLevelName);
     }
 }
