@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using UnityEngine.UI;
-using System.Collections.Generic;
 
 public class InGameHandler : MonoBehaviour {
 	
@@ -765,8 +764,6 @@ public class InGameHandler : MonoBehaviour {
 
 	bool onlyOnce;
 
-	static Dictionary<string,int> bj;
-
 	/// <summary>
 	/// Every button goes through a 0.35 second wait before acting, giving the click sound and
 	/// button feedback time to play.
@@ -838,7 +835,7 @@ public class InGameHandler : MonoBehaviour {
 		// Retry after a win reloads the played scene directly, which starts the next saved level.
 		case "BTN_RETRY_COMPLETE":
 			if(!Instance.Israteactive && !Instance.isshareacrive){
-				Application.LoadLevel((string)("" + GameManager.Instance.GoToScene));
+				Application.LoadLevel("" + GameManager.Instance.GoToScene);
 				Debug.Log("BTN_RESTART");
 			}
 			break;

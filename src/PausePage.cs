@@ -12,8 +12,7 @@ public class PausePage : MonoBehaviour
                 // Time.timeScale survives scene loads, so it is reset before loading or the new
                 // scene keeps the paused scale.
                 Time.timeScale = 1f;
-                string goToScene = GameManager.Instance.GoToScene;
-                Application.LoadLevel("" + goToScene);
+                Application.LoadLevel("" + GameManager.Instance.GoToScene);
                 Debug.Log("BTN_RESTART");
                 break;
             case "BTN_HOME":
