@@ -6,7 +6,7 @@ using UnityEngine;
 
 public class UIHandler : MonoBehaviour {
 
-    [SpaceAttribute(10)]
+    [Space(10)]
     [SerializeField]
     UIObject[] _UIObject;
 
@@ -15,7 +15,7 @@ public class UIHandler : MonoBehaviour {
     [HideInInspector]
     public int previousPage;
 
-    [SpaceAttribute(10)]
+    [Space(10)]
     public UISubObject[] _UISubObject;
     [HideInInspector]
     public int currentSubPage;

@@ -51,11 +51,11 @@ public class UpgradeHandler : MonoBehaviour {
 	/// repeat, every match is shown.
 	/// </summary>
 	public void RequestToEnableObject(int _currentID){
-		foreach (UpgradeTex atempVal in this._UpgradeTex) {
-			if(atempVal.ID == _currentID){
-				atempVal._object.SetActive (true);
+		foreach (UpgradeTex upgradeTex in this._UpgradeTex) {
+			if(upgradeTex.ID == _currentID){
+				upgradeTex._object.SetActive (true);
 			}else{
-				atempVal._object.SetActive (false);
+				upgradeTex._object.SetActive (false);
 			}
 		}
 	}
